@@ -69,7 +69,7 @@ public class LevelSelection : MonoBehaviour {
             // Once this flag is 1, Func_UnlockAllLevels refuses further requests, so the 2000 is
             // taken only once.
             PlayerPrefs.SetInt("LevelsUnlocked", 1);
-            PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") - 2000);
+            PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 2000);
             btn_UnlockLevels.GetComponent<Image>().enabled = false;
             btn_UnlockLevels.GetComponent<Button>().interactable = false;
 
@@ -203,7 +203,7 @@ public class LevelSelection : MonoBehaviour {
     {
         
             // Needs at least 2000 and no earlier purchase; otherwise the request does nothing.
-            if (PlayerPrefs.GetInt("Cash") >= 2000 && PlayerPrefs.GetInt("LevelsUnlocked") == 0)
+            if (PlayerPrefs.GetInt("Coins") >= 2000 && PlayerPrefs.GetInt("LevelsUnlocked") == 0)
             {
                 isUnlocked = true;
                 Debug.Log(isUnlocked);
