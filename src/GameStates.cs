@@ -63,6 +63,7 @@ public class GameStates : MonoBehaviour
 			AudioListener.volume = 1.0f;
 		}
 		panel_Loading.SetActive (false);
+		Player [MyGameManager.instance.JetSelected - 1].SetActive (true);
 	}
 	/// <summary>
 	/// Reads "level" from PlayerPrefs. Whatever scene load set that key decides the time limit
