@@ -227,6 +227,7 @@ public class GameStates : MonoBehaviour
 		Time.timeScale = 1.0f;
 		panel_Loading.SetActive (true);
 		PlayerPrefs.SetInt ("level",PlayerPrefs.GetInt ("level")+1);
+		MyGameManager.instance.level_Selected = PlayerPrefs.GetInt ("level");
 		SceneManager.LoadScene("GamePlay");
 		AdsManager.Instance.ShowInterstitial();
 	}

@@ -39,6 +39,7 @@ public class PlayerScript : MonoBehaviour
         // Resets the per-flight coin tally each time the scene starts; Coins and Score keep
         // running totals across flights.
         PlayerPrefs.SetInt("CoinsCollected", 0);
+        transform.position = playerInitialPositions[MyGameManager.instance.level_Selected].transform.position;
 
         
     }
