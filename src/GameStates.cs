@@ -103,6 +103,7 @@ public class GameStates : MonoBehaviour
 		{
 			Func_LevelFail ();
 		}
+		func_AdChange ();
 	}
 
 	/// <summary>
