@@ -246,7 +246,7 @@ public class Host
                 }
                 if (image != null && image.fillAmount < 1)
                 {
-                    parts.Add("fill " + image.fillAmount.ToString("0.000"));
+                    parts.Add("fill " + image.fillAmount.ToString("0.0000"));
                 }
                 if (part is Button && !((Button)part).interactable)
                 {
