@@ -30,20 +30,23 @@ namespace UnityEngine
         internal static void Frame(float seconds)
         {
             Time.frame = seconds;
-            foreach (MonoBehaviour script in Scripts())
+            // Objects shown by an Awake or Start wake and start in the same frame, before Update.
+            bool woke = true;
+            while (woke)
             {
-                if (!script.awoken && Live(script))
+                woke = false;
+                foreach (MonoBehaviour script in Scripts().Where(s => !s.awoken && Live(s)))
                 {
-                    script.awoken = true;
+                    script.awoken = woke = true;
                     script.Call("Awake");
                 }
-            }
-            foreach (MonoBehaviour script in Scripts())
-            {
-                if (script.awoken && !script.started && Live(script) && script.enabled)
+                foreach (MonoBehaviour script in Scripts().Where(s => !s.started && s.awoken && s.enabled))
                 {
-                    script.started = true;
-                    script.Call("Start");
+                    if (Live(script))
+                    {
+                        script.started = woke = true;
+                        script.Call("Start");
+                    }
                 }
             }
             foreach (MonoBehaviour script in Scripts())
