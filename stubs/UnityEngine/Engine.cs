@@ -40,13 +40,10 @@ namespace UnityEngine
                     script.awoken = woke = true;
                     script.Call("Awake");
                 }
-                foreach (MonoBehaviour script in Scripts().Where(s => !s.started && s.awoken && s.enabled))
+                foreach (MonoBehaviour script in Scripts().Where(s => s.awoken && !s.started && s.enabled && Live(s)))
                 {
-                    if (Live(script))
-                    {
-                        script.started = woke = true;
-                        script.Call("Start");
-                    }
+                    script.started = woke = true;
+                    script.Call("Start");
                 }
             }
             foreach (MonoBehaviour script in Scripts())
