@@ -229,6 +229,10 @@ public class Host
         foreach (GameObject obj in Engine.objects.Where(o => o.activeSelf && !o.destroyed))
         {
             List<string> parts = new List<string> { obj.name };
+            if (obj.transform.localRotation.w != 1)
+            {
+                parts.Add("turned " + obj.transform.localEulerAngles);
+            }
             foreach (Component part in obj.components)
             {
                 Text text = part as Text;
@@ -258,7 +262,7 @@ public class Host
                 }
                 if (audio != null && audio.isPlaying && audio.loop)
                 {
-                    parts.Add("looping");
+                    parts.Add("looping, " + audio.time.ToString("0.0") + " s in");
                 }
                 if (animator != null)
                 {

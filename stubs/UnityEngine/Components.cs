@@ -14,10 +14,15 @@ namespace UnityEngine
         public float volume = 1;
         public bool loop;
         public bool isPlaying;
+        /// <summary>
+        /// Seconds played since the clip last started.
+        /// </summary>
+        internal float time;
 
         public void Play()
         {
             isPlaying = true;
+            time = 0;
         }
 
         public void Stop()

@@ -7,8 +7,8 @@ using System.Linq;
 namespace UnityEngine
 {
     /// <summary>
-    /// The loaded scene's objects and the frame loop: Awake, Start, Update, pending invokes, then
-    /// destroyed objects and a requested scene load.
+    /// The loaded scene's objects and the frame loop: Awake, Start, Update, playing sounds, pending
+    /// invokes, then destroyed objects and a requested scene load.
     /// </summary>
     internal static class Engine
     {
@@ -52,6 +52,10 @@ namespace UnityEngine
                 {
                     script.Call("Update");
                 }
+            }
+            foreach (AudioSource audio in objects.SelectMany(o => o.components.OfType<AudioSource>()).Where(a => a.isPlaying))
+            {
+                audio.time += seconds;
             }
             foreach (Pending pending in invokes.ToList())
             {

@@ -116,6 +116,14 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Pending { script = this, method = methodName, time = time });
         }
 
+        /// <summary>
+        /// Whether a call of the named method of this script is pending.
+        /// </summary>
+        public bool IsInvoking(string methodName)
+        {
+            return Engine.invokes.Any(p => p.script == this && p.method == methodName);
+        }
+
         public static void print(object message)
         {
             Debug.Log(message);
