@@ -98,8 +98,8 @@ public class GameStates : MonoBehaviour
 			timeLeft -= Time.deltaTime;
 			UpdateLevelTimer (timeLeft);
 		}
-		// Func_LevelFail is called on every frame in which timeLeft is at or below zero.
-		if (timeLeft <= 0)
+		// Func_LevelFail is called once, in the first frame in which timeLeft is at or below zero.
+		if (timeLeft <= 0 && !panel_LevelFail.activeSelf)
 		{
 			Func_LevelFail ();
 		}

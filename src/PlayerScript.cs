@@ -9,6 +9,7 @@ public class PlayerScript : MonoBehaviour
 {
 
     private bool isLanded = false;
+    private bool isFuelEmpty = false;
     public float previousDistance;
     public GameObject[] Wheels;
     public GameObject[] playerInitialPositions;
@@ -151,11 +152,12 @@ public class PlayerScript : MonoBehaviour
     void Fuel()
     {
         // Drains per frame, not per second. From full (1) it empties in 50,000 frames, about 14
-        // minutes at 60 fps, and then fails the level.
+        // minutes at 60 fps, and then fails the level once.
         FuelImage.GetComponent<Image>().fillAmount -= 0.00002f;
 
-        if (FuelImage.GetComponent<Image>().fillAmount <= 0)
+        if (FuelImage.GetComponent<Image>().fillAmount <= 0 && isFuelEmpty == false)
         {
+            isFuelEmpty = true;
             GameObject.Find("CF2-Canvas").GetComponent<GameStates>().Func_LevelFail();
 
 

@@ -24,13 +24,14 @@ public class FlightTests
         Assert.Equal("6:59", game.Text("timer"));
         Assert.Equal("1", game.Text("PauseTime"));
         Assert.Equal("1", game.Text("PauseLevel"));
-        Assert.Contains(game.Run("wait 420"), l => l.StartsWith("Ad asked for: interstitial"));
+        Assert.Equal(new[] { "Ad asked for: interstitial" }, game.Run("wait 420").Where(l => l.StartsWith("Ad")));
         Assert.True(game.Active("panel_LevelFail"));
         Assert.Equal("1", game.Text("FailLevel"));
         Assert.Equal("0", game.Text("FailCoins"));
         Assert.Equal(0, Time.timeScale);
         game.Run("click Func_Next", "click Func_Next", "click Func_Next", "click Func_Next", "click Func_Next", "show");
         Assert.Equal("10:00", game.Text("timer"));
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
