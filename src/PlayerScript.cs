@@ -56,10 +56,10 @@ public class PlayerScript : MonoBehaviour
 
         Fuel();
 
-        if (isLanded == true)
+        if (isLanded == true && !IsInvoking("Landed"))
         {
-            // While landed is set, Landed runs 5 seconds later. It completes the level only if
-            // speed is 20 or less by then.
+            // While landed is set, one Landed call at a time runs 5 seconds later. It completes the
+            // level only if speed is 20 or less by then.
             Invoke("Landed", 5);
         }
         if (isTakeoff == true)

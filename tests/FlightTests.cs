@@ -84,6 +84,8 @@ public class FlightTests
         Assert.Equal("0", game.Text("CompleteScore"));
         Assert.Equal("5", game.Text("CompleteTime"));
         Assert.Equal(1, PlayerPrefs.GetInt("LevelPassed"));
+        game.Run("click Func_Pause_Game", "click Func_Resume_Game", "wait 1");
+        Assert.Equal(250, PlayerPrefs.GetInt("Coins"));
         game.Run("click Func_Restart", "show");
         game.Land();
         Assert.Equal(500, PlayerPrefs.GetInt("Coins"));
