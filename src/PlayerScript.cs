@@ -71,14 +71,21 @@ public class PlayerScript : MonoBehaviour
 
         if (gameObject.GetComponent<FlightSystem>().Speed > gameObject.GetComponent<FlightSystem>().SpeedMax)
         {
-            cockpitAlarm.Play();
+            if (!cockpitAlarm.isPlaying)
+            {
+                cockpitAlarm.Play();
+            }
             cockpitAlarm.loop = true;
             JetSpeed.text = "Maximum speed.";
         }
         else
         {
-            cockpitAlarm.Stop();
-            cockpitAlarm.loop = false;
+            // The altitude warning keeps the alarm that it started.
+            if (!Altitude.GetComponent<Animator>().enabled)
+            {
+                cockpitAlarm.Stop();
+                cockpitAlarm.loop = false;
+            }
             CalculateSpeed();
 
 
@@ -114,13 +121,16 @@ public class PlayerScript : MonoBehaviour
         float AvgAltitude = transform.position.y;
 
         // Altitude warning band of 70 to 200 units: the readout animates and the alarm loops.
-        // Outside the band both stop.
+        // Outside the band both stop, unless the speed warning keeps the alarm.
         if (AvgAltitude <= 200 && AvgAltitude >= 70)
         {
 
             Altitude.GetComponent<Animator>().enabled = true;
 
-            cockpitAlarm.Play();
+            if (!cockpitAlarm.isPlaying)
+            {
+                cockpitAlarm.Play();
+            }
             cockpitAlarm.loop = true;
 
         }
@@ -128,8 +138,11 @@ public class PlayerScript : MonoBehaviour
         {
             Altitude.GetComponent<Animator>().enabled = false;
 
-            cockpitAlarm.Stop();
-            cockpitAlarm.loop = false;
+            if (gameObject.GetComponent<FlightSystem>().Speed <= gameObject.GetComponent<FlightSystem>().SpeedMax)
+            {
+                cockpitAlarm.Stop();
+                cockpitAlarm.loop = false;
+            }
         }
 
         Altitude.text = Mathf.Abs(Mathf.RoundToInt(AvgAltitude)).ToString();

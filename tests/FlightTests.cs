@@ -122,9 +122,10 @@ public class FlightTests
         game.Run("wait 4");
         Assert.InRange(int.Parse(game.Text("Altitude")), 70, 200);
         Assert.True(game.host.Find("Altitude").GetComponent<Animator>().enabled);
+        AudioSource alarm = game.host.Find("cockpitAlarm").GetComponent<AudioSource>();
+        Assert.True(alarm.isPlaying && alarm.time > 1);
         game.Run("enter ReduceSpeed");
         Assert.Equal("Maximum speed.", game.Text("JetSpeed"));
-        AudioSource alarm = game.host.Find("cockpitAlarm").GetComponent<AudioSource>();
         Assert.True(alarm.isPlaying && alarm.loop);
         Assert.True(game.host.Find("FuelImage").GetComponent<Image>().fillAmount < 1);
     }
