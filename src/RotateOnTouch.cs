@@ -32,14 +32,12 @@ public class RotateOnTouch : MonoBehaviour {
     {
         if (Input.touches.Length > 0)
         {
-            // On touch start, records the touch position and the current angles; later moves are
-            // measured from these.
+            // On touch start, records the touch position and the angles last turned to from the
+            // original rotation; later moves are measured from these.
             if (Input.touches[0].phase == TouchPhase.Began)
             {
                 lastX = Input.touches[0].position.x;
                 lastY = Input.touches[0].position.y;
-                rotationX = transform.localEulerAngles.x;
-                rotationY = transform.localEulerAngles.y;
                 oldRotationX = rotationX;
                 oldRotationY = rotationY;
             }
@@ -47,11 +45,10 @@ public class RotateOnTouch : MonoBehaviour {
             if (Input.touches[0].phase == TouchPhase.Moved)
             {
 
-                // Pixels dragged are added to the start angle as degrees, then the sum is scaled.
-                // E.g. start 10, drag 30 px, sensitivity 1 gives 40. Sensitivity scales the start
-                // angle too.
-                rotationX = (oldRotationX + (Input.touches[0].position.x - lastX)) * sensitivityX;
-                rotationY = (oldRotationY + (Input.touches[0].position.y - lastY)) * sensitivityY;
+                // Pixels dragged are scaled by the sensitivity and added to the start angle as
+                // degrees. E.g. start 10, drag 30 px, sensitivity 1 gives 40.
+                rotationX = oldRotationX + (Input.touches[0].position.x - lastX) * sensitivityX;
+                rotationY = oldRotationY + (Input.touches[0].position.y - lastY) * sensitivityY;
                 rotationX = ClampAngle(rotationX, minimumX, maximumX);
                 rotationY = ClampAngle(rotationY, minimumY, maximumY);
                 Quaternion xQuaternion = Quaternion.AngleAxis(rotationX, Vector3.up);

@@ -226,6 +226,11 @@ public class FlightTests
         Vector3 angles = game.host.Find("Aeroplan").transform.localEulerAngles;
         Assert.Equal(30, angles.y, 2);
         Assert.Equal(335, angles.x, 2);
+        game.host.Find("Aeroplan").GetComponent<RotateOnTouch>().sensitivityX = 2;
+        game.Run("touch 0 0", "drag 10 -35", "lift");
+        angles = game.host.Find("Aeroplan").transform.localEulerAngles;
+        Assert.Equal(50, angles.y, 2);
+        Assert.Equal(10, angles.x, 2);
     }
 
     [Fact]
