@@ -51,6 +51,7 @@ public class GameStates : MonoBehaviour
 	/// seconds.
 	/// </summary>
 	private float AdTimer = 31f;
+	float volumeBeforePause = 1;
 	void Start () 
 	{
 		if (MyGameManager.instance.sound == 0) 
@@ -193,6 +194,7 @@ public class GameStates : MonoBehaviour
 		buttonSound.Play ();
 		panel_Pause.SetActive (true);
 		// Muting goes through the global listener, so every AudioSource is silenced while paused.
+		volumeBeforePause = AudioListener.volume;
 		AudioListener.volume = 0.0f;
 		Time.timeScale = 0.0f;
 		AdsManager.Instance.ShowUnityAdd();
@@ -202,8 +204,8 @@ public class GameStates : MonoBehaviour
 	{
 		buttonSound.Play ();
 		panel_Pause.SetActive (false);
-		// Resume always restores full volume, even if music had been switched off in settings.
-		AudioListener.volume = 1.0f;
+		// Resume restores the volume from before the pause, so music switched off stays off.
+		AudioListener.volume = volumeBeforePause;
 		Time.timeScale = 1.0f;
 	}
 
@@ -256,8 +258,7 @@ public class GameStates : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Restores full volume and re-enables the On buttons. It does not hide or disable the Off
-	/// buttons.
+	/// Restores full volume, re-enables the On buttons and hides the Off buttons.
 	/// </summary>
 	public void btn_Settings_Reset()
 	{
@@ -268,6 +269,10 @@ public class GameStates : MonoBehaviour
 		MusicOn.GetComponent<Button>().interactable = true;
 		SoundOn.GetComponent<Image>().enabled = true;
 		SoundOn.GetComponent<Button>().interactable = true;
+		MusicOff.GetComponent<Image>().enabled = false;
+		MusicOff.GetComponent<Button>().interactable = false;
+		SoundOff.GetComponent<Image>().enabled = false;
+		SoundOff.GetComponent<Button>().interactable = false;
 	}
 
 	/// <summary>

@@ -77,6 +77,8 @@ public class MainMenu : MonoBehaviour
              if(count == 1)
             {
                 Debug.Log("settings/vehicle/levels back");
+                LiveBgJet.SetActive(true);
+                Aeroplan.SetActive(false);
                 panel_MainMenu.SetActive(true);
                 panel_JetSelection.SetActive(false);
                 panel_LevelSelection.SetActive(false);
@@ -283,7 +285,8 @@ public class MainMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Restores full global and click volume and shows the On buttons for both settings.
+    /// Restores full global and click volume, shows the On buttons and hides the Off buttons for
+    /// both settings.
     /// </summary>
     public void Func_ResetSettings()
     {
@@ -295,6 +298,10 @@ public class MainMenu : MonoBehaviour
         SoundOn.GetComponent<Button>().interactable = true;
         MusicOn.GetComponent<Image>().enabled = true;
         MusicOn.GetComponent<Button>().interactable = true;
+        SoundOff.GetComponent<Image>().enabled = false;
+        SoundOff.GetComponent<Button>().interactable = false;
+        MusicOff.GetComponent<Image>().enabled = false;
+        MusicOff.GetComponent<Button>().interactable = false;
     }
     public void btn_NO()
     {
