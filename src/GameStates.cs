@@ -115,7 +115,6 @@ public class GameStates : MonoBehaviour
 	{
 		int minutes  = Mathf.FloorToInt(totalSeconds/60f);
 		int seconds =  Mathf.RoundToInt(totalSeconds%60f);
-		string formatedSeconds =  seconds.ToString();
 
 
 		if (seconds == 60)
@@ -333,7 +332,6 @@ public class GameStates : MonoBehaviour
 	private void func_AdChange()
 	{
 		AdTimer -= Time.deltaTime;
-		Mathf.RoundToInt (AdTimer);
 		//setting 1 app ads
 		if (AdTimer >= 20)
 		{

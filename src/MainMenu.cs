@@ -98,7 +98,6 @@ public class MainMenu : MonoBehaviour
     void func_AdChange()
     {
         AdTimer -= Time.deltaTime;
-        Mathf.RoundToInt(AdTimer);
 
         if(AdTimer >= 20)
         {
