@@ -170,18 +170,18 @@ public class GameStates : MonoBehaviour
 	/// <summary>
 	/// Opens a store page for 1, 2 or 3. Any other value does nothing.
 	/// </summary>
-	public void Func_GameAd(int a)
+	public void Func_GameAd(int index)
 	{
-		if (a == 1) 
+		if (index == 1) 
 		{
 			Application.OpenURL ("https://play.google.com/store/apps/details?id=com.valvadex.crime.city.police.car.driving.carchase");
 		}
 
-		if (a == 2) 
+		if (index == 2) 
 		{
 			Application.OpenURL ("https://play.google.com/store/apps/details?id=com.valvadex.snow.bike.racing.games");
 		}
-		if (a == 3) 
+		if (index == 3) 
 		{
 			Application.OpenURL ("https://play.google.com/store/apps/details?id=com.valvadex.shooting.street.hourse.archer.run");
 		}
@@ -277,9 +277,9 @@ public class GameStates : MonoBehaviour
 	/// <summary>
 	/// 1 turns music off and 2 turns it back on. Music here is the global AudioListener volume.
 	/// </summary>
-	public void Func_Music(int a)
+	public void Func_Music(int index)
 	{
-		if (a == 1) 
+		if (index == 1) 
 		{
 			MusicOn.GetComponent<Image> ().enabled = false;
 			MusicOn.GetComponent<Button>().interactable = false;
@@ -288,7 +288,7 @@ public class GameStates : MonoBehaviour
 			AudioListener.volume = 0;
 			buttonSound.Play ();
 		}
-		if (a == 2) 
+		if (index == 2) 
 		{
 			MusicOn.GetComponent<Image> ().enabled = true;
 			MusicOn.GetComponent<Button>().interactable = true;
@@ -297,15 +297,15 @@ public class GameStates : MonoBehaviour
 			AudioListener.volume = 1;
 			buttonSound.Play ();
 		}
-		Debug.Log (a);
+		Debug.Log (index);
 	}
 	/// <summary>
 	/// 1 mutes and 2 unmutes only the button click source. The click is played after the volume
 	/// change, so it is silent when muting.
 	/// </summary>
-	public void Func_Sound(int b)
+	public void Func_Sound(int index)
 	{
-		if (b == 1) {
+		if (index == 1) {
 			SoundOn.GetComponent<Image>().enabled = false;
 			SoundOn.GetComponent<Button>().interactable = false;
 			SoundOff.GetComponent<Image>().enabled = true;
@@ -313,7 +313,7 @@ public class GameStates : MonoBehaviour
 			buttonSound.volume = 0;
 			buttonSound.Play ();
 		}
-		if (b == 2) 
+		if (index == 2) 
 		{
 			SoundOn.GetComponent<Image> ().enabled = true;
 			SoundOn.GetComponent<Button>().interactable = true;
@@ -322,7 +322,7 @@ public class GameStates : MonoBehaviour
 			buttonSound.volume = 1;
 			buttonSound.Play ();
 		}
-		Debug.Log (b);
+		Debug.Log (index);
 	}
 
 	/// <summary>

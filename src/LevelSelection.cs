@@ -176,7 +176,7 @@ public class LevelSelection : MonoBehaviour {
     }
     //locked functions end
 
-    public void Func_LoadLevel(int a)
+    public void Func_LoadLevel(int level)
     {
        
         buttonSound.Play();
@@ -184,12 +184,12 @@ public class LevelSelection : MonoBehaviour {
         Panel_loading.SetActive(true);
         // Stored on the persistent manager so the GamePlay scene can read it. PlayerScript uses it
         // to pick the start position for the level.
-        MyGameManager.instance.level_Selected = a;
+        MyGameManager.instance.level_Selected = level;
 
         
-        for (int i = 0; i <= a; i++)
+        for (int i = 0; i <= level; i++)
         {
-            PlayerPrefs.SetInt("level",a);
+            PlayerPrefs.SetInt("level",level);
         }
 
         // The lines after this call still run, so the interstitial is requested while the scene

@@ -255,10 +255,10 @@ public class MainMenu : MonoBehaviour
     /// Sound: unlike music, this changes only the button click source's volume, not the global
     /// listener.
     /// </summary>
-    public void Func_Sound(int indexb)
+    public void Func_Sound(int index)
     {
 
-        if (indexb == 1)
+        if (index == 1)
         {
             SoundOn.GetComponent<Image>().enabled = false;
             SoundOn.GetComponent<Button>().interactable = false;
@@ -269,7 +269,7 @@ public class MainMenu : MonoBehaviour
             ButtonSound.Play();
 
         }
-        if (indexb == 2)
+        if (index == 2)
         {
             SoundOn.GetComponent<Image>().enabled = true;
             SoundOn.GetComponent<Button>().interactable = true;
@@ -280,7 +280,7 @@ public class MainMenu : MonoBehaviour
             ButtonSound.Play();
         }
 
-        Debug.Log(indexb);
+        Debug.Log(index);
     }
 
     /// <summary>
@@ -338,18 +338,18 @@ public class MainMenu : MonoBehaviour
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.valvadex.airplane.flight.pilot.simulator");
     }
 
-    public void Func_GameAd(int a)
+    public void Func_GameAd(int index)
     {
         ButtonSound.Play();
-        if (a == 1)
+        if (index == 1)
         {
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.valvadex.shooting.street.hourse.archer.run");
         }
-        if (a == 2)
+        if (index == 2)
         {
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.valvadex.snow.bike.racing.games");
         }
-        if (a == 3)
+        if (index == 3)
         {
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.valvadex.crime.city.police.car.driving.carchase");
         }
