@@ -28,7 +28,7 @@ public class PlayerScript : MonoBehaviour
 
     bool isTakeoff = false;
     private float speed = 0.5f;
-    private float reducePitch = 0.0015f;
+    private float pitchIncrease = 0.0015f;
 
     public AudioSource ButtonSound;
     public AudioSource PilotTalk;
@@ -65,7 +65,7 @@ public class PlayerScript : MonoBehaviour
         if (isTakeoff == true)
         {
             // After takeoff the pitch grows by 0.0015 per frame, e.g. 0.09 after 60 frames.
-            gameObject.GetComponent<FlightSystem>().pitch += reducePitch;
+            gameObject.GetComponent<FlightSystem>().pitch += pitchIncrease;
 
         }
 
@@ -97,9 +97,9 @@ public class PlayerScript : MonoBehaviour
         float z = transform.position.z;
         // level_Selected indexes playerInitialPositions, so there must be one start point per
         // level.
-        float zz =playerInitialPositions[MyGameManager.instance.level_Selected].transform.position.z;
+        float startZ =playerInitialPositions[MyGameManager.instance.level_Selected].transform.position.z;
 
-        float distance = z - zz;
+        float distance = z - startZ;
 
         // Scales world units along z into the displayed miles, e.g. 3400 units shows as 3. Abs
         // counts flight in either direction.
@@ -118,11 +118,11 @@ public class PlayerScript : MonoBehaviour
     }
     void altitude()
     {
-        float AvgAltitude = transform.position.y;
+        float currentAltitude = transform.position.y;
 
         // Altitude warning band of 70 to 200 units: the readout animates and the alarm loops.
         // Outside the band both stop, unless the speed warning keeps the alarm.
-        if (AvgAltitude <= 200 && AvgAltitude >= 70)
+        if (currentAltitude <= 200 && currentAltitude >= 70)
         {
 
             Altitude.GetComponent<Animator>().enabled = true;
@@ -145,7 +145,7 @@ public class PlayerScript : MonoBehaviour
             }
         }
 
-        Altitude.text = Mathf.Abs(Mathf.RoundToInt(AvgAltitude)).ToString();
+        Altitude.text = Mathf.Abs(Mathf.RoundToInt(currentAltitude)).ToString();
     }
 
     void Landed()
