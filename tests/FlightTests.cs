@@ -4,7 +4,8 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The GamePlay scene's jobs: the timed flight from takeoff through checkpoints to a landing.
+/// Plays the GamePlay scene through the host: the timed flight from takeoff through checkpoints to
+/// a landing.
 /// </summary>
 public class FlightTests
 {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The MainMenu scene's jobs: menus, jet shop and level list.
+/// Plays the MainMenu scene through the host: menus, jet shop and level list.
 /// </summary>
 public class MenuTests
 {
